@@ -557,6 +557,10 @@ public class MonsterDef
 			dialogBox = "See how your predecessors fared",
 			customOnBump = true,
 		},
+		new MonsterDef
+		{   name = "text_monster",
+			moveType = RLCharacter.RLTypes.MONSTER_NO_MOVE,
+		},
 	};
 	
 	/// <summary>

@@ -214,6 +214,17 @@ public class OverworldEditor : AllTogether {
 		if(dialogToDisplay != string.Empty) {
 			GUI.Label(new Rect(0, Screen.height / 8 * 7, Screen.width, Screen.height / 8), dialogToDisplay, displaySkin.GetStyle("npcDialog"));
 		}
+		if(currentMode != (int) EditorModes.PLAY) {
+			scrollPosition = GUILayout.BeginScrollView(scrollPosition, GUILayout.Width(Screen.width / 4), GUILayout.Height(Screen.height));
+			if(currentMode == (int) EditorModes.PAINT) {
+				currentSpriteSelection = GUILayout.SelectionGrid(currentSpriteSelection, spriteTextures, 2);
+			} else if(currentMode == (int) EditorModes.ENTITY) {
+				currentEntitySelection = GUILayout.SelectionGrid(currentEntitySelection, editorEntityNames, 1);
+			} else {
+				currentNpcSelection = GUILayout.SelectionGrid(currentNpcSelection, npcTextures, 2);
+			}
+			GUILayout.EndScrollView();
+		}
 	}
 
 	/// <summary>

@@ -11,6 +11,7 @@ namespace RL
   {
     EMPTY          = 0,
     OPEN           = 1 << 0,
+    LAND           = OPEN,
     WALL           = 1 << 1,
     HARD_WALL      = 1 << 2,
     ACID           = 1 << 3,
@@ -43,6 +44,7 @@ namespace RL
     STAIRS_TO_ICE    = 1 << 18,
     STAIRS_TO_DUNGEON = 1 << 19,
     STAIRS_TO_VILLAGE = 1 << 20,
+    STAIRS_TO_TOWN = STAIRS_TO_VILLAGE,
     STAIRS_TO_TECH   = 1 << 21,
     STAIRS_TO_DESERT = 1 << 22,
     /// <summary>

@@ -1,0 +1,19 @@
+// Stand-in for the game engine's Rect.
+namespace UnityEngine
+{
+	/// <summary>
+	/// A screen rectangle.
+	/// </summary>
+	public struct Rect
+	{
+		public float x, y, width, height;
+
+		public Rect (float x, float y, float width, float height)
+		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+	}
+}
