@@ -7,13 +7,6 @@ using Xunit;
 /// </summary>
 public class GameTests : HostTest {
 
-	static void Walk (params string[] keys) {
-		foreach (string k in keys) {
-			Host.Key(Host.ParseKey(k));
-			Host.Wait(0.2f);
-		}
-	}
-
 	static GameOverLevel StartGameOver (ScoreItem score) {
 		Host.LoadScene("gameOver");
 		Scores.lastScore = score;

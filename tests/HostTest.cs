@@ -35,6 +35,17 @@ public abstract class HostTest : IDisposable {
 	}
 
 	/// <summary>
+	/// Presses each key by name, lets the turn play out, and returns the screen print.
+	/// </summary>
+	protected static string Walk (params string[] keys) {
+		foreach (string k in keys) {
+			Host.Key(Host.ParseKey(k));
+			Host.Wait(0.2f);
+		}
+		return Host.Screen();
+	}
+
+	/// <summary>
 	/// Points the data path at a copy of the resources, so a saved level file stays out of the build.
 	/// </summary>
 	protected static string CopyDataPath () {

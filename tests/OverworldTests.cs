@@ -8,14 +8,6 @@ using Xunit;
 /// </summary>
 public class OverworldTests : HostTest {
 
-	static string Walk (params string[] keys) {
-		foreach (string k in keys) {
-			Host.Key(Host.ParseKey(k));
-			Host.Wait(0.2f);
-		}
-		return Host.Screen();
-	}
-
 	static void EditAt (float x, float y) {
 		Host.Mouse(x, y);
 		Host.Click("editor");

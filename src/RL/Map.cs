@@ -4,37 +4,23 @@ namespace RL
 	/// The Objects flags of every cell, addressed by world cell: the offset brings the smallest
 	/// cell to index 0. Cells outside read as EMPTY and are not walkable.
 	/// </summary>
-	public class Map
+	public class Map : CellGrid<Objects>
 	{
-		Objects[,] cells;
-		int offsetX;
-		int offsetY;
 		bool[,] open;
 
-		public Map (int w, int h, int offsetX = 0, int offsetY = 0) {
-			cells = new Objects[w, h];
-			this.offsetX = offsetX;
-			this.offsetY = offsetY;
-		}
-
-		bool Inside (int x, int y) {
-			x += offsetX;
-			y += offsetY;
-			return x >= 0 && y >= 0 && x < cells.GetLength(0) && y < cells.GetLength(1);
+		public Map (int w, int h, int offsetX = 0, int offsetY = 0) : base(w, h, offsetX, offsetY) {
 		}
 
 		/// <summary>
 		/// A cell outside the map is ignored.
 		/// </summary>
 		public void SetTile (int x, int y, Objects o) {
-			if (Inside(x, y)) {
-				cells[x + offsetX, y + offsetY] = o;
-				open = null;
-			}
+			this[x, y] = o;
+			open = null;
 		}
 
 		public Objects GetTile (int x, int y) {
-			return Inside(x, y) ? cells[x + offsetX, y + offsetY] : Objects.EMPTY;
+			return this[x, y];
 		}
 
 		/// <summary>
