@@ -11,6 +11,8 @@ using Xunit;
 /// </summary>
 public abstract class HostTest : IDisposable {
 
+	static string copiedDataPath;
+
 	protected HostTest () {
 		Host.Reset();
 		Scores.lastScore = null;
@@ -48,7 +50,7 @@ public abstract class HostTest : IDisposable {
 	/// <summary>
 	/// Points the data path at a copy of the resources, so a saved level file stays out of the build.
 	/// </summary>
-	protected static string CopyDataPath () {
+	protected static void CopyDataPath () {
 		string dir = Path.Combine(Path.GetTempPath(), "dungeon-test-" + Guid.NewGuid().ToString("N"));
 		string from = Path.Combine(AppContext.BaseDirectory, "Resources");
 		foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories)) {
@@ -56,11 +58,14 @@ public abstract class HostTest : IDisposable {
 			Directory.CreateDirectory(Path.GetDirectoryName(to));
 			File.Copy(file, to);
 		}
-		Host.DataPath = dir;
-		return dir;
+		Host.DataPath = copiedDataPath = dir;
 	}
 
 	public void Dispose () {
+		if (copiedDataPath != null) {
+			Directory.Delete(copiedDataPath, true);
+			copiedDataPath = null;
+		}
 		Assert.Empty(Host.Errors);
 	}
 }
