@@ -46,10 +46,5 @@ namespace UnityEngine
 		{
 			return owner.GetComponents<T>();
 		}
-
-		public T GetComponentInChildren<T> ()
-		{
-			return owner.GetComponentInChildren<T>();
-		}
 	}
 }

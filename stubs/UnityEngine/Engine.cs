@@ -219,7 +219,6 @@ namespace UnityEngine
 			go.transform.parent = parent;
 			go.transform.localPosition = source.transform.localPosition;
 			go.transform.rotation = source.transform.rotation;
-			go.transform.localScale = source.transform.localScale;
 			map[source] = go;
 			map[source.transform] = go.transform;
 			foreach (Component c in source.components) {
@@ -236,14 +235,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Engine components copy every field; scripts copy public and [SerializeField] ones. Delegates are not copied.
+		/// Engine components copy every field; scripts copy their public ones. Delegates are not copied.
 		/// </summary>
 		static void CopyFields (Component from, Component to, Dictionary<object, object> map)
 		{
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType) {
 				bool engine = t.Assembly == typeof(Object).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType) || (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField)))) {
+					if (f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType) || (!engine && !f.IsPublic)) {
 						continue;
 					}
 					f.SetValue(to, Remap(f.GetValue(from), map));

@@ -35,11 +35,5 @@ namespace UnityEngine
 		{
 			drawn.Add("gui label " + Name(text, style));
 		}
-
-		public static bool Button (Rect position, string text)
-		{
-			drawn.Add("gui button " + Name(text, null));
-			return Clicked(text, null);
-		}
 	}
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
 		public static void BeginHorizontal (params GUILayoutOption[] options) { }
 		public static void BeginHorizontal (string style, params GUILayoutOption[] options) { }
 		public static void EndHorizontal () { }
-		public static void BeginVertical (params GUILayoutOption[] options) { }
-		public static void EndVertical () { }
 		public static Vector2 BeginScrollView (Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
 		public static void EndScrollView () { }
 

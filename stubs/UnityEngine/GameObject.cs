@@ -98,20 +98,5 @@ namespace UnityEngine
 			}
 			return found.ToArray();
 		}
-
-		public T GetComponentInChildren<T> ()
-		{
-			T own = GetComponent<T>();
-			if (own != null) {
-				return own;
-			}
-			foreach (Transform child in transform) {
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null) {
-					return found;
-				}
-			}
-			return default(T);
-		}
 	}
 }

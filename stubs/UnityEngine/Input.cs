@@ -29,18 +29,9 @@ namespace UnityEngine
 			get { return pressed.Count > 0 || mousePressed; }
 		}
 
-		public static bool anyKey {
-			get { return anyKeyDown || held.Count > 0 || mouseHeld; }
-		}
-
 		public static bool GetMouseButtonDown (int button)
 		{
 			return button == 0 && mousePressed;
-		}
-
-		public static bool GetMouseButton (int button)
-		{
-			return button == 0 && (mousePressed || mouseHeld);
 		}
 	}
 }

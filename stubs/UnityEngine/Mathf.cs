@@ -17,10 +17,6 @@ namespace UnityEngine
 		public static int Clamp (int v, int lo, int hi) { return v < lo ? lo : v > hi ? hi : v; }
 		public static float Clamp01 (float v) { return Clamp(v, 0, 1); }
 		public static float Round (float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-		public static int RoundToInt (float f) { return (int)Round(f); }
-		public static int FloorToInt (float f) { return (int)Math.Floor(f); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
-		public static bool Approximately (float a, float b) { return Math.Abs(a - b) < 1e-6f * Math.Max(1, Math.Max(Math.Abs(a), Math.Abs(b))); }
 	}
 }

@@ -29,10 +29,5 @@ namespace UnityEngine
 		{
 			Engine.StopRoutines(this, methodName);
 		}
-
-		public void StopAllCoroutines ()
-		{
-			Engine.StopRoutines(this, null);
-		}
 	}
 }

@@ -16,10 +16,5 @@ namespace UnityEngine
 		{
 			return max <= min ? min : rng.Next(min, max);
 		}
-
-		public static float Range (float min, float max)
-		{
-			return min + value * (max - min);
-		}
 	}
 }

@@ -35,10 +35,8 @@ namespace UnityEngine
 
 		static Sprite LoadSprite (string file)
 		{
-			byte[] png = File.ReadAllBytes(file);
 			string name = Path.GetFileNameWithoutExtension(file);
-			Texture2D texture = new Texture2D { name = name, width = png[19] | png[18] << 8, height = png[23] | png[22] << 8 };
-			return new Sprite { name = name, texture = texture };
+			return new Sprite { name = name, texture = new Texture2D { name = name } };
 		}
 
 		public static Object Load (string path, Type type)

@@ -2,11 +2,9 @@
 namespace UnityEngine
 {
 	/// <summary>
-	/// An image with a size.
+	/// An image.
 	/// </summary>
 	public class Texture : Object
 	{
-		public int width;
-		public int height;
 	}
 }

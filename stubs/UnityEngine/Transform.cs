@@ -13,7 +13,6 @@ namespace UnityEngine
 		[System.NonSerialized] Transform parentTransform;
 		public Vector3 localPosition;
 		public Quaternion rotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
@@ -43,17 +42,8 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform root {
+		internal Transform root {
 			get { return parentTransform == null ? this : parentTransform.root; }
-		}
-
-		public int childCount {
-			get { return children.Count; }
-		}
-
-		public Transform GetChild (int index)
-		{
-			return children[index];
 		}
 
 		public IEnumerator GetEnumerator ()
