@@ -1,10 +1,13 @@
 using System;
 using System.Globalization;
+using System.IO;
+using Steamworks;
 using UnityEngine;
 
 /// <summary>
-/// The host: loads the scene named first, with PlayerPrefs in the file named second, then runs the
-/// commands read from standard input, one a line, and prints the screen on "show".
+/// The host: loads the scene named first, with PlayerPrefs in the file named second and the Steam
+/// stand-in running on the leaderboard file named third, then runs the commands read from standard
+/// input, one a line, and prints the screen on "show".
 /// </summary>
 public static class Program {
 
@@ -14,12 +17,22 @@ public static class Program {
 
 	public static void Main (string[] args) {
 		if (args.Length == 0) {
-			Console.WriteLine ("usage: SCENE [PREFS-FILE] (scenes: titleScreen, allTogether, tutorialLevel, gameOver, overworld, overworldEditor)");
+			Console.WriteLine ("usage: SCENE [PREFS-FILE] [STEAM-BOARD-FILE] (scenes: titleScreen, allTogether, tutorialLevel, gameOver, overworld, overworldEditor)");
 			return;
 		}
 		Scenes.RegisterAll ();
 		if (args.Length > 1) {
 			Host.PrefsFile = args[1];
+		}
+		if (args.Length > 2) {
+			// One entry a line: NAME SCORE, and "friend" as a third word for a friend.
+			SteamManager.Initialized = true;
+			foreach (string entry in File.ReadAllLines (args[2])) {
+				string[] parts = entry.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				if (parts.Length >= 2) {
+					SteamUserStats.board.Add (new LeaderboardEntry { userName = parts[0], score = int.Parse (parts[1]), isFriend = parts.Length > 2 && parts[2] == "friend" });
+				}
+			}
 		}
 		Host.LoadScene (args[0]);
 		// The engine draws a first frame before the player can act.

@@ -1,4 +1,4 @@
-// A stand-in for the Steam client API's leaderboard download: it answers from a board a test fills.
+// A stand-in for the Steam client API's leaderboard download: it answers from a board that a test or the host fills.
 
 using System.Collections.Generic;
 using System.Linq;
@@ -6,7 +6,7 @@ using System.Linq;
 namespace Steamworks {
 
 	/// <summary>
-	/// The one leaderboard, held in memory: tests put entries on board.
+	/// The one leaderboard, held in memory: tests and the host put entries on board.
 	/// </summary>
 	public static class SteamUserStats {
 
