@@ -242,7 +242,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType) {
 				bool engine = t.Assembly == typeof(Object).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType) || (!engine && !f.IsPublic)) {
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType) || (!engine && !f.IsPublic)) {
 						continue;
 					}
 					f.SetValue(to, Remap(f.GetValue(from), map));
