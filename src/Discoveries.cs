@@ -96,11 +96,11 @@ public class Discoveries : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Rebuilds on every enable so unlocks earned since the last visit show up; the view always
-	/// resets to the good list.
+	/// Rebuilds on every enable so unlocks earned since the last visit show up; the view and its
+	/// tabs always reset to the good list.
 	/// </summary>
 	void OnEnable() {
-		DisplayGood ();
+		TabClicked (GetTabForName ("GOOD"));
 	}
 
 	void DisplayBad() {

@@ -267,10 +267,12 @@ public class OverworldEditor : AllTogether {
 				if(Input.GetKey(KeyCode.E)) {
 					var go = chunks.GetValue(mousePos.x, mousePos.y);
 					go.GetComponent<TileDefC>().def.NPC = null;
-					// Erasing reads monsterMap at the cell, so it relies on an NPC having been
-					// placed there.
-					monsters.Remove(monsterMap[(int) mousePos.x, (int) mousePos.y]);
-					GameObject.Destroy(monsterMap[(int) mousePos.x, (int) mousePos.y].gameObject);
+					// Erasing a cell with no NPC, or one already erased, leaves monsters alone.
+					if (monsterMap[(int) mousePos.x, (int) mousePos.y] != null) {
+						monsters.Remove(monsterMap[(int) mousePos.x, (int) mousePos.y]);
+						GameObject.Destroy(monsterMap[(int) mousePos.x, (int) mousePos.y].gameObject);
+						monsterMap[(int) mousePos.x, (int) mousePos.y] = null;
+					}
 					changed = true;
 				} else {
 					var go = chunks.GetValue(mousePos.x, mousePos.y);

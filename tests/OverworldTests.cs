@@ -72,6 +72,8 @@ public class OverworldTests : HostTest {
 		Assert.Contains("sprite hag at 1,1", Host.Screen());
 		Host.Hold(KeyCode.E);
 		EditAt(1, 1);
+		EditAt(1, 1);
+		EditAt(0, 2);
 		Host.Release(KeyCode.E);
 		Assert.Null(SavedAt(1, 1).NPC);
 		Assert.DoesNotContain("sprite hag at 1,1", Host.Screen());
