@@ -25,7 +25,7 @@ namespace RL
     /// <summary>
     /// Bits 7 to 11, all five ice stages.
     /// </summary>
-    ICE            = 0xF80,
+    ICE            = ICE_1 | ICE_2 | ICE_3 | ICE_4 | ICE_5,
     PRESSURE_PLATE_INACTIVE = 1 << 12,
     PRESSURE_PLATE_ACTIVE = 1 << 13,
     TECH_PRESSURE_PLATE_INACTIVE = 1 << 14,
@@ -35,11 +35,8 @@ namespace RL
     /// <summary>
     /// Bits 12 to 15, the four pressure plate states.
     /// </summary>
-    PRESSURE_PLATES=0xF000,
-    /// <summary>
-    /// ACID, LAVA and CHASM (0x38), plus ICE (0xF80) and BLOCKED_ACTIVE (0x10000).
-    /// </summary>
-    ENVIRONMENTAL_DAMAGE = 0x10FB8,
+    PRESSURE_PLATES=PRESSURE_PLATE_INACTIVE | PRESSURE_PLATE_ACTIVE | TECH_PRESSURE_PLATE_INACTIVE | TECH_PRESSURE_PLATE_ACTIVE,
+    ENVIRONMENTAL_DAMAGE = ACID | LAVA | CHASM | ICE | BLOCKED_ACTIVE,
 
     STAIRS_TO_ICE    = 1 << 18,
     STAIRS_TO_DUNGEON = 1 << 19,
@@ -50,7 +47,7 @@ namespace RL
     /// <summary>
     /// Bits 18 to 22, all five stair kinds.
     /// </summary>
-    STAIRS = 0x7C0000,
+    STAIRS = STAIRS_TO_ICE | STAIRS_TO_DUNGEON | STAIRS_TO_VILLAGE | STAIRS_TO_TECH | STAIRS_TO_DESERT,
 
     GOBLET = 1 << 23,
     CROWN  = 1 << 24,
