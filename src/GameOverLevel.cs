@@ -98,7 +98,7 @@ public class GameOverLevel : AllTogether {
 				// The first unlock reuses the template. Each later one is a copy shifted one unit
 				// right per index, so the third sits 2 units right.
 				if (unlockOffset != 0) {
-					unlockerObject = (GameObject)Instantiate(unlockerObject, unlockerObject.transform.position + Vector3.right * (float)unlockOffset, Quaternion.identity);
+					unlockerObject = (GameObject)Instantiate(unlockerObject, unlockerObject.transform.position + Vector3.right * unlockOffset, Quaternion.identity);
 				}
 				unlockerObject.SetActive(true);
 				unlockerObject.GetComponent<SpriteRenderer>().sprite = SpriteFinder.FindSprite(item.unlockObjDisplay);
@@ -167,7 +167,7 @@ public class GameOverLevel : AllTogether {
 				gog.portrait2.GetComponent<SpriteRenderer>().sprite = SpriteFinder.FindSprite("interface/portrait_" + portraitName);
 				instantiatedPortraits.Add(gog.portrait2);
 			} else {
-				var portrait = (GameObject)Instantiate(gog.portrait1, gog.portrait1.transform.position + (gog.portrait2.transform.position - gog.portrait1.transform.position) * (float)portraitOffset, Quaternion.identity);
+				var portrait = (GameObject)Instantiate(gog.portrait1, gog.portrait1.transform.position + (gog.portrait2.transform.position - gog.portrait1.transform.position) * portraitOffset, Quaternion.identity);
 				portrait.GetComponent<SpriteRenderer>().sprite = SpriteFinder.FindSprite("interface/portrait_" + portraitName);
 				instantiatedPortraits.Add(portrait);
 			}

@@ -60,8 +60,7 @@ public class TitleManager : MonoBehaviour {
 	/// </summary>
 	void AddButtonAtPosition(string name, ref Button obj, int position){
 		// For example, start at y=0 and scores at y=-1 put position 2 at y=-3.
-		GameObject temp = (GameObject)Instantiate(startButton.gameObject,(scoresButton.transform.position - startButton.transform.position)*(float)position+scoresButton.transform.position,Quaternion.identity);
-		obj =temp.GetComponent<Button>() ;
+		obj = ((GameObject)Instantiate(startButton.gameObject,(scoresButton.transform.position - startButton.transform.position)*position+scoresButton.transform.position,Quaternion.identity)).GetComponent<Button>();
 		obj.SetText(name);
 		obj.OnClick = OnClick;
 		obj.transform.parent = transform;
