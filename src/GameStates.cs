@@ -62,8 +62,6 @@ public class GameStates : MonoBehaviour {
 	void StartPause() {
 		pause.enabled = true;
 		pause.gameObject.SetActive (true);
-
-		pause.gameObject.SetActive (true);
 	}
 
 	void GameUpdate() {

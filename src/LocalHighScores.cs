@@ -29,7 +29,7 @@ public class LocalHighScores : MonoBehaviour {
 		Scores scores = Scores.Load ();
 		scores.SortTable ();
 
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < lineCount; i++) {
 			//is there a score to display 
 			if(i >= scores.scores.Count) {				//if not hide this item
 				lines[i].gameObject.SetActive(false);
@@ -102,7 +102,7 @@ public class LocalHighScores : MonoBehaviour {
 
 	void OnDisable() {
 		for (int i = 0; i < lineCount; i++) {
-			lines[i].gameObject.SetActive(false);;
+			lines[i].gameObject.SetActive(false);
 		}
 	}
 
@@ -110,7 +110,7 @@ public class LocalHighScores : MonoBehaviour {
 		for (int i = 0; i < lineCount; i++) {
 			// OnEnable can run before Awake fills lines, hence the null checks.
 			if(lines != null && lines[i] != null) {
-				lines[i].gameObject.SetActive(true);;
+				lines[i].gameObject.SetActive(true);
 			}
 		}
 		DisplayScores ();
