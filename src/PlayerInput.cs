@@ -5,13 +5,13 @@
 /// </summary>
 public enum PlayerInput
 {
-	/// <summary>
-	/// NONE is last and means no input.
-	/// </summary>
 	UP=0,
 	DOWN,
 	LEFT,
 	RIGHT,
 	SPECIAL,
+	/// <summary>
+	/// NONE is last and means no input.
+	/// </summary>
 	NONE
 }

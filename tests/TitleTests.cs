@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each title-screen job: menu, start prompts, scores, discoveries, options, back,
+/// One test for each title-screen feature: menu, start prompts, scores, discoveries, options, back,
 /// transition screens and background.
 /// </summary>
 public class TitleTests : HostTest {
