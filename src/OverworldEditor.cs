@@ -268,9 +268,10 @@ public class OverworldEditor : AllTogether {
 					var go = chunks.GetValue(mousePos.x, mousePos.y);
 					go.GetComponent<TileDefC>().def.NPC = null;
 					// Erasing a cell with no NPC, or one already erased, leaves monsters alone.
-					if (monsterMap[(int) mousePos.x, (int) mousePos.y] != null) {
-						monsters.Remove(monsterMap[(int) mousePos.x, (int) mousePos.y]);
-						GameObject.Destroy(monsterMap[(int) mousePos.x, (int) mousePos.y].gameObject);
+					var npc = monsterMap[(int) mousePos.x, (int) mousePos.y];
+					if (npc != null) {
+						monsters.Remove(npc);
+						GameObject.Destroy(npc.gameObject);
 						monsterMap[(int) mousePos.x, (int) mousePos.y] = null;
 					}
 					changed = true;
